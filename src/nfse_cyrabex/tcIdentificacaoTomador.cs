@@ -1,0 +1,11 @@
+namespace nfse_cyrabex {
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.abrasf.org.br/nfse.xsd")]
+    public class tcIdentificacaoTomador {
+        
+        public tcCpfCnpj CpfCnpj;
+        
+        public string InscricaoMunicipal;
+    }
+}

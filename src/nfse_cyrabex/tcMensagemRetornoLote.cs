@@ -1,0 +1,12 @@
+namespace nfse_cyrabex {
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.abrasf.org.br/nfse.xsd")]
+    public class tcMensagemRetornoLote {
+        public tcIdentificacaoRps IdentificacaoRps;
+        
+        public string Codigo;
+        
+        public string Mensagem;
+    }
+}
