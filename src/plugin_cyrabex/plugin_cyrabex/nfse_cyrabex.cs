@@ -21,4 +21,16 @@ namespace nfse_cyrabex
 		
 		Cpf,
 	}
+
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.abrasf.org.br/nfse.xsd", IncludeInSchema=false)]
+	public enum ItemChoiceType2 {
+		
+		DataRecebimento,
+		
+		ListaMensagemRetorno,
+		
+		Protocolo,
+		
+		NumeroLote,
+	}
 }
