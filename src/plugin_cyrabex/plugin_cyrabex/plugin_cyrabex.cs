@@ -56,11 +56,11 @@ namespace plugins
             ValidadorXml.ValidaXML(NAMESPACE, "nfse_cyrabex.xsd", documento);
 
             String cnpjPrestador = envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Prestador.CpfCnpj.Item.Trim();
-            if (!Directory.Exists(url + "\\" + DIR_RETORNO + cnpjPrestador))
-                Directory.CreateDirectory(url + "\\" + DIR_RETORNO + cnpjPrestador);
+            if (!Directory.Exists(url + "/" + DIR_RETORNO + cnpjPrestador))
+                Directory.CreateDirectory(url + "/" + DIR_RETORNO + cnpjPrestador);
                 
             //Gera o Diretorio e arquivo de saida
-            String arquivoSaida = url + "\\" + envio.Arquivo.Trim();
+            String arquivoSaida = url + "/" + envio.Arquivo.Trim();
             if (!envio.Arquivo.Contains("."))
             {
                 arquivoSaida = arquivoSaida + ".xml";
@@ -92,9 +92,9 @@ namespace plugins
             Log.WriteLine("envio.Arquivo:" + envio.Arquivo);
             Log.WriteLine("Protocolo:" + envio.ConsultarLoteRpsEnvio.Protocolo);
 
-            if (!Directory.Exists(url + "\\" + DIR_RETORNO + cnpjPrestador))
+            if (!Directory.Exists(url + "/" + DIR_RETORNO + cnpjPrestador))
             {
-                Directory.CreateDirectory(url + "\\" + DIR_RETORNO + cnpjPrestador);
+                Directory.CreateDirectory(url + "/" + DIR_RETORNO + cnpjPrestador);
             }
 
             String[] arrayArquivos = null;
@@ -120,12 +120,12 @@ namespace plugins
                     for (int x = 0; x < arrayArquivos.Length ; x++)
                     {
                         //verifica se o arquivo foi encontrado no path..
-                        if (File.Exists(url + "\\" + DIR_RETORNO + cnpjPrestador + "\\" + arrayArquivos[x]))
+                        if (File.Exists(url + "/" + DIR_RETORNO + cnpjPrestador + "/" + arrayArquivos[x]))
                         {
                             Log.WriteLine("Arquivo " + arrayArquivos[x] + ", encontrado com sucesso !");
                             XmlDocument documento = new XmlDocument();
                             documento.XmlResolver = null;
-                            documento.Load(url + "\\" + DIR_RETORNO + cnpjPrestador + "\\" + arrayArquivos[x]);
+                            documento.Load(url + "/" + DIR_RETORNO + cnpjPrestador + "/" + arrayArquivos[x]);
                             XmlNodeList dadosNota = documento.GetElementsByTagName("CompNfse", "*");
                             XmlNodeList dadosNota1 = documento.GetElementsByTagName("Numero", "*");
                             XmlNodeList dadosNota2 = documento.GetElementsByTagName("CodigoVerificacao", "*");
