@@ -88,7 +88,7 @@ namespace plugins
             String mensagemRetorno = "";
             Boolean notaEncontrada = false;
 
-            Log.WriteLine("Diretorio de Retorno: Beltaro_Retorno_" + cnpjPrestador);
+            Log.WriteLine("Diretorio de Retorno: " + DIR_RETORNO + cnpjPrestador);
             Log.WriteLine("envio.Arquivo:" + envio.Arquivo);
             Log.WriteLine("Protocolo:" + envio.ConsultarLoteRpsEnvio.Protocolo);
 
@@ -126,16 +126,15 @@ namespace plugins
                             XmlDocument documento = new XmlDocument();
                             documento.XmlResolver = null;
                             documento.Load(url + "/" + DIR_RETORNO + cnpjPrestador + "/" + arrayArquivos[x]);
-                            XmlNodeList dadosNota = documento.GetElementsByTagName("CompNfse", "*");
-                            XmlNodeList dadosNota1 = documento.GetElementsByTagName("Numero", "*");
-                            XmlNodeList dadosNota2 = documento.GetElementsByTagName("CodigoVerificacao", "*");
-                            XmlNodeList dadosNota3 = documento.GetElementsByTagName("DataEmissao", "*");
+                            XmlNodeList numeros = documento.GetElementsByTagName("Numero", "*");
+                            XmlNodeList codigosVerificacao = documento.GetElementsByTagName("CodigoVerificacao", "*");
+                            XmlNodeList datasEmissao = documento.GetElementsByTagName("DataEmissao", "*");
                          
 
-                            numeroNota = dadosNota1[0].InnerText;
-                            codigoVerificacao = dadosNota2[0].InnerText;
-                            dataEmissao = dadosNota3[0].InnerText;
-                            numeroRps = dadosNota1[1].InnerText;
+                            numeroNota = numeros[0].InnerText;
+                            codigoVerificacao = codigosVerificacao[0].InnerText;
+                            dataEmissao = datasEmissao[0].InnerText;
+                            numeroRps = numeros[1].InnerText;
                             
                             //verifica se o indentificador do arquivo é igual ao número do RPS (Que recebe o protocolo ) se for a consulta retorna com os dados..
                             if (numeroRps == protocolo[1]){
