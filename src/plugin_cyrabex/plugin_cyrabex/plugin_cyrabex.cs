@@ -305,7 +305,7 @@ namespace plugins
                 {
                     tomador.IdentificacaoTomador = new nfse_cyrabex.tcIdentificacaoTomador();
 
-                    //ok - CPF/CNPJ do tomador, 1
+                    //CPF/CNPJ do tomador
                     if (tomadorOrig.IdentificacaoTomador.CpfCnpj != null)
                     {
                         tomador.IdentificacaoTomador.CpfCnpj = new nfse_cyrabex.tcCpfCnpj();
@@ -495,13 +495,13 @@ namespace plugins
             mensagemRetorno = "";
             if (inscricaoMunicipalArquivo > 0)
             {
-                mensagemRetorno += mensagemRetorno + "<Codigo>E99</Codigo><Mensagem>Inscrição Municipal " + inscricaoMunicipalArquivo + " com o RPS de número " + NumeroRps + " encontrado, não corresponde a inscrição Municipal do Prestador: " + inscricaoMunicipalPrestador + "!</Mensagem><Correcao>Pesquise novamente esse RPS em um outro arquivo verificando a inscrição Municipal correta!</Correcao>";
+                mensagemRetorno += "<Codigo>E99</Codigo><Mensagem>Inscrição Municipal " + inscricaoMunicipalArquivo + " com o RPS de número " + NumeroRps + " encontrado, não corresponde a inscrição Municipal do Prestador: " + inscricaoMunicipalPrestador + "!</Mensagem><Correcao>Pesquise novamente esse RPS em um outro arquivo verificando a inscrição Municipal correta!</Correcao>";
             }
             else
             {
                 if (NumeroRps.Equals(""))
                 {
-                    mensagemRetorno += mensagemRetorno + "<Codigo>E99</Codigo><Mensagem>O aquivo '" + arquivo + "', não foi encotrado no diretório (" + diretorio + ")!</Mensagem><Correcao>Pesquise novamente um arquivo que exista no diretório (" + diretorio + ").</Correcao>";
+                    mensagemRetorno += "<Codigo>E99</Codigo><Mensagem>O aquivo '" + arquivo + "', não foi encotrado no diretório (" + diretorio + ")!</Mensagem><Correcao>Pesquise novamente um arquivo que exista no diretório (" + diretorio + ").</Correcao>";
                 }
                 else mensagemRetorno += "<Codigo>E99</Codigo><Mensagem>O RPS de número " + NumeroRps + ", não foi encontrado nos arquivos informados!</Mensagem><Correcao>Pesquise novamente esse RPS em outros arquivos!</Correcao>";
             }
@@ -531,8 +531,7 @@ namespace plugins
                     } while (noFilho != null);
                 }
             }
-            Boolean retorno = NumNotaPrefFormatada.Equals("s") ? true : false;
-            return retorno;
+            return NumNotaPrefFormatada.Equals("s");
         }
 
         //Método utilizado para retornar o numero da Nota Fiscal sem os 4 primeiros dígitos quando ele tiver mais de 11 dígitos..
