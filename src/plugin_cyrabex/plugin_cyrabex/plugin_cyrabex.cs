@@ -4,10 +4,8 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using System.IO;
 using nfsecomum;
-using Convert = System.Convert;
 using nfsetipos;
 using nfse_cyrabex;
-using Endereco = nfse_cyrabex.tcEndereco;
 using System.Xml.Serialization;
 using System.Security.AccessControl;
 
